@@ -1,0 +1,31 @@
+#!/usr/bin/env bash
+# Installs what the service needs, starts Firebird with the database the code names, and builds.
+# Idempotent: run it again after a restart of the machine.
+set -euo pipefail
+cd "$(dirname "$0")"
+export DEBIAN_FRONTEND=noninteractive
+if ! command -v mono >/dev/null || ! command -v isql-fb >/dev/null || ! command -v nginx >/dev/null; then
+  apt-get update -q
+  apt-get install -y -q mono-runtime libmono-system-web4.0-cil libmono-system-web-services4.0-cil \
+    libmono-system-web-extensions4.0-cil libmono-system-data-linq4.0-cil libmono-sqlite4.0-cil \
+    mono-fastcgi-server4 nginx-light firebird3.0-server firebird3.0-utils
+fi
+
+# Firebird: the code connects to localhost:c:\sanejament\dbnetsanea01.gdb as sysdba.
+conf=/etc/firebird/3.0/databases.conf
+alias='c:\sanejament\dbnetsanea01.gdb'
+grep -qF "$alias" "$conf" || echo "$alias = /var/lib/firebird/3.0/data/dbnetsanea01.fdb" >> "$conf"
+/etc/init.d/firebird3.0 start
+for i in $(seq 30); do (exec 3<>/dev/tcp/127.0.0.1/3050) 2>/dev/null && break; sleep 1; done
+password='<PASSWORD>'
+. /etc/firebird/3.0/SYSDBA.password
+isql() { isql-fb -q -user sysdba -password "$ISC_PASSWORD" "$@"; }
+if ! echo 'select 1 from rdb$database;' | isql "localhost:$alias" >/dev/null 2>&1; then
+  { echo "create database 'localhost:$alias' default character set WIN1252;"; cat src/cl_t_node.sql; } | isql
+fi
+if [ "$ISC_PASSWORD" != "$password" ]; then
+  echo "alter user sysdba password '$password';" | isql "localhost:$alias"
+  sed -i "s/^ISC_PASSWORD=.*/ISC_PASSWORD=\"$password\"/" /etc/firebird/3.0/SYSDBA.password
+fi
+
+dotnet build src/NETSanea.csproj
