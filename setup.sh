@@ -4,12 +4,10 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export DEBIAN_FRONTEND=noninteractive
-if ! command -v mono >/dev/null || ! command -v isql-fb >/dev/null || ! command -v nginx >/dev/null; then
-  apt-get update -q
-  apt-get install -y -q mono-runtime libmono-system-web4.0-cil libmono-system-web-services4.0-cil \
-    libmono-system-web-extensions4.0-cil libmono-system-data-linq4.0-cil libmono-sqlite4.0-cil \
-    mono-fastcgi-server4 nginx-light firebird3.0-server firebird3.0-utils
-fi
+packages="mono-runtime libmono-system-web4.0-cil libmono-system-web-services4.0-cil libmono-system-web-extensions4.0-cil
+  libmono-system-data-linq4.0-cil libmono-sqlite4.0-cil mono-fastcgi-server4 nginx-light firebird3.0-server
+  firebird3.0-utils sqlite3"
+dpkg -s $packages >/dev/null 2>&1 || { apt-get update -q && apt-get install -y -q $packages; }
 
 # Firebird: the code connects to localhost:c:\sanejament\dbnetsanea01.gdb as sysdba.
 conf=/etc/firebird/3.0/databases.conf
@@ -27,5 +25,8 @@ if [ "$ISC_PASSWORD" != "$password" ]; then
   echo "alter user sysdba password '$password';" | isql "localhost:$alias"
   sed -i "s/^ISC_PASSWORD=.*/ISC_PASSWORD=\"$password\"/" /etc/firebird/3.0/SYSDBA.password
 fi
+
+# The Oracle stand-in (stubs/OracleClient) reads MAXIMOPROGRESS.db in the folder start.sh runs in: this one.
+[ -f MAXIMOPROGRESS.db ] || sqlite3 MAXIMOPROGRESS.db < src/maximoprogress.sql
 
 dotnet build src/NETSanea.csproj
