@@ -67,8 +67,8 @@ namespace NETSanea
                 var ordinal = reader2.GetOrdinal("id_node");
 
                 node.Id_node = reader2.GetString(reader2.GetOrdinal("VALOR"));
-                node.Xgraf = reader2.GetFloat(reader2.GetOrdinal("XGRAF"));
-                node.Ygraf = reader2.GetFloat(reader2.GetOrdinal("yGRAF"));
+                if (!reader2.IsDBNull(reader2.GetOrdinal("XGRAF"))) { node.Xgraf = reader2.GetFloat(reader2.GetOrdinal("XGRAF")); }
+                if (!reader2.IsDBNull(reader2.GetOrdinal("yGRAF"))) { node.Ygraf = reader2.GetFloat(reader2.GetOrdinal("yGRAF")); }
 
                 nodes.Add(node);
             }

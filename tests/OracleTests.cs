@@ -25,9 +25,10 @@ namespace NETSanea.Tests
         public void ObtenirNodesAnswersCharacteristicSixWithTheNodesPosition()
         {
             Execute("delete from cl_t_node where id_node = @p0", "T-9");
-            Execute("delete from cl_t_dades_element where ele_id_element = @p0", "T-9");
+            Execute("delete from cl_t_dades_element where ele_id_element in (@p0, @p1)", "T-9", "T-10");
             Execute("insert into cl_t_node (id_node, xgraf, ygraf) values (@p0, 431000.5, 4581000.5)", "T-9");
             Execute("insert into cl_t_dades_element values (@p0, 6, 'POU-T9'), (@p0, 7, 'ALTRE-T9')", "T-9");
+            Execute("insert into cl_t_dades_element values (@p0, 6, 'POU-T10')", "T-10"); // no node row
 
             Node_UTM[] nodes = new JavaScriptSerializer().Deserialize<Node_UTM[]>(new Service1().ObtenirNodes());
 
@@ -35,6 +36,7 @@ namespace NETSanea.Tests
             Assert.Equal(431000.5f, node.Xgraf);
             Assert.Equal(4581000.5f, node.Ygraf);
             Assert.DoesNotContain(nodes, n => n.Id_node == "ALTRE-T9");
+            Assert.Contains(nodes, n => n.Id_node == "POU-T10");
         }
 
         [Fact]

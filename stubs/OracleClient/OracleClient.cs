@@ -50,6 +50,8 @@ namespace System.Data.OracleClient
 
         public float GetFloat(int i) { return reader.GetFloat(i); }
 
+        public bool IsDBNull(int i) { return reader.IsDBNull(i); }
+
         public void Close() { reader.Close(); }
     }
 }
