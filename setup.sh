@@ -9,7 +9,7 @@ packages="mono-runtime libmono-system-web4.0-cil libmono-system-web-services4.0-
   firebird3.0-utils sqlite3"
 dpkg -s $packages >/dev/null 2>&1 || { apt-get update -q && apt-get install -y -q $packages; }
 
-# Firebird: the code connects to localhost:c:\sanejament\dbnetsanea01.gdb as sysdba.
+# Firebird: src/Web.config connects the code to localhost:c:\sanejament\dbnetsanea01.gdb as sysdba.
 conf=/etc/firebird/3.0/databases.conf
 alias='c:\sanejament\dbnetsanea01.gdb'
 grep -qF "$alias" "$conf" || echo "$alias = /var/lib/firebird/3.0/data/dbnetsanea01.fdb" >> "$conf"

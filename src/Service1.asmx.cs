@@ -29,6 +29,7 @@ using System.Web.Services;
 using System;
 using System.Data.SqlClient;
 
+using System.Configuration;
 using FirebirdSql.Data.FirebirdClient;
 
 
@@ -48,7 +49,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
@@ -88,7 +89,7 @@ namespace NETSanea
         public string ObtenirNode(String id_Node)
         {
             string response;
-            string cs = "User ID=sysdba;Password=<PASSWORD>;Database=localhost:c:\\sanejament\\dbnetsanea01.gdb; DataSource=Sanejament;Charset=WIN1252;";
+            string cs = ConfigurationManager.ConnectionStrings["Sanejament"].ConnectionString;
             FbConnection conn = new FbConnection(cs);
             conn.Open();
 
@@ -186,7 +187,7 @@ namespace NETSanea
 
             node = jscript.Deserialize<Node>(node_json);
 
-            string cs = "User ID=sysdba;Password=<PASSWORD>;Database=localhost:c:\\sanejament\\dbnetsanea01.gdb; DataSource=Sanejament;Charset=WIN1252;";
+            string cs = ConfigurationManager.ConnectionStrings["Sanejament"].ConnectionString;
             FbConnection conn = new FbConnection(cs);
             conn.Open();
 
@@ -216,7 +217,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
@@ -249,7 +250,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
@@ -282,7 +283,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
@@ -315,7 +316,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
@@ -348,7 +349,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
@@ -381,7 +382,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
@@ -414,7 +415,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
@@ -447,7 +448,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
@@ -480,7 +481,7 @@ namespace NETSanea
             string response = "OK";
             ArrayList nodes = new ArrayList();
 
-            string oracleconnstring = "Data Source=MAXIMOPROGRESS;User Id=NETSanea;Password=<PASSWORD>;";
+            string oracleconnstring = ConfigurationManager.ConnectionStrings["MAXIMOPROGRESS"].ConnectionString;
             OracleConnection OraConn = new OracleConnection(oracleconnstring);
             OraConn.Open();
 
