@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
@@ -11,7 +12,7 @@ namespace NETSanea.Tests
     // Runs against the Firebird server and database that setup.sh prepares.
     public class FirebirdTests
     {
-        const string Cs = "User ID=sysdba;Password=<PASSWORD>;Database=localhost:c:\\sanejament\\dbnetsanea01.gdb; DataSource=Sanejament;Charset=WIN1252;";
+        static readonly string Cs = ConfigurationManager.ConnectionStrings["Sanejament"].ConnectionString;
 
         static void Seed(string id)
         {
