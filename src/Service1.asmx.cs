@@ -4,34 +4,14 @@ using System.Collections;
 using System;
 using System.Data.OracleClient;
 using System.Web.Script.Serialization;
-using System;
-
-using System;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using System.Collections;
-using System.Web.Script.Serialization;
-
-using System.ComponentModel;
-using System.Data;
-using System.Web;
-using System.Web.Services;
-using System.Data.SqlClient;
-
-using System.ComponentModel;
-using System.Data;
-using System.Web;
-using System.Web.Services;
-using System;
-using System.Data.SqlClient;
-
 using System.Configuration;
 using FirebirdSql.Data.FirebirdClient;
-
 
 namespace NETSanea
 {
