@@ -45,11 +45,9 @@ namespace NETSanea
             {
                 node = new Node_UTM();
 
-                var ordinal = reader2.GetOrdinal("id_node");
-
                 node.Id_node = reader2.GetString(reader2.GetOrdinal("VALOR"));
                 if (!reader2.IsDBNull(reader2.GetOrdinal("XGRAF"))) { node.Xgraf = reader2.GetFloat(reader2.GetOrdinal("XGRAF")); }
-                if (!reader2.IsDBNull(reader2.GetOrdinal("yGRAF"))) { node.Ygraf = reader2.GetFloat(reader2.GetOrdinal("yGRAF")); }
+                if (!reader2.IsDBNull(reader2.GetOrdinal("YGRAF"))) { node.Ygraf = reader2.GetFloat(reader2.GetOrdinal("YGRAF")); }
 
                 nodes.Add(node);
             }
