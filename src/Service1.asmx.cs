@@ -37,17 +37,17 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select n.id_node, n.xgraf, n.ygraf, de.valor  from cl_t_node n right join cl_t_dades_element de on de.ele_id_element=n.id_node  where de.car_id_caracteristica=6");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             Node_UTM node;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 node = new Node_UTM();
 
-                node.Id_node = reader2.GetString(reader2.GetOrdinal("VALOR"));
-                if (!reader2.IsDBNull(reader2.GetOrdinal("XGRAF"))) { node.Xgraf = reader2.GetFloat(reader2.GetOrdinal("XGRAF")); }
-                if (!reader2.IsDBNull(reader2.GetOrdinal("YGRAF"))) { node.Ygraf = reader2.GetFloat(reader2.GetOrdinal("YGRAF")); }
+                node.Id_node = reader.GetString(reader.GetOrdinal("VALOR"));
+                if (!reader.IsDBNull(reader.GetOrdinal("XGRAF"))) { node.Xgraf = reader.GetFloat(reader.GetOrdinal("XGRAF")); }
+                if (!reader.IsDBNull(reader.GetOrdinal("YGRAF"))) { node.Ygraf = reader.GetFloat(reader.GetOrdinal("YGRAF")); }
 
                 nodes.Add(node);
             }
@@ -57,7 +57,7 @@ namespace NETSanea
 
 
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
@@ -202,21 +202,21 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select * from cat_pou_conservacio");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             CatPouConservacio rec;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 rec = new CatPouConservacio();
-                rec.Id_cons = reader2.GetString(reader2.GetOrdinal("ID_CONS"));
+                rec.Id_cons = reader.GetString(reader.GetOrdinal("ID_CONS"));
                 nodes.Add(rec);
             }
 
             JavaScriptSerializer jscript = new JavaScriptSerializer();
             response = jscript.Serialize(nodes);
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
@@ -235,21 +235,21 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select * from cat_pou_graons_material");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             CatPouGraonsMaterial rec;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 rec = new CatPouGraonsMaterial();
-                rec.Id_gmat = reader2.GetString(reader2.GetOrdinal("ID_GMAT"));
+                rec.Id_gmat = reader.GetString(reader.GetOrdinal("ID_GMAT"));
                 nodes.Add(rec);
             }
 
             JavaScriptSerializer jscript = new JavaScriptSerializer();
             response = jscript.Serialize(nodes);
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
@@ -268,21 +268,21 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select * from cat_pou_material");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             CatPouMaterial rec;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 rec = new CatPouMaterial();
-                rec.Id_pmat = reader2.GetString(reader2.GetOrdinal("ID_PMAT"));
+                rec.Id_pmat = reader.GetString(reader.GetOrdinal("ID_PMAT"));
                 nodes.Add(rec);
             }
 
             JavaScriptSerializer jscript = new JavaScriptSerializer();
             response = jscript.Serialize(nodes);
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
@@ -301,21 +301,21 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select * from cat_pou_practicable");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             CatPouPracticable rec;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 rec = new CatPouPracticable();
-                rec.Id_pprac = reader2.GetString(reader2.GetOrdinal("ID_PPRAC"));
+                rec.Id_pprac = reader.GetString(reader.GetOrdinal("ID_PPRAC"));
                 nodes.Add(rec);
             }
 
             JavaScriptSerializer jscript = new JavaScriptSerializer();
             response = jscript.Serialize(nodes);
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
@@ -334,21 +334,21 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select * from cat_pou_seccio");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             CatPouSeccio rec;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 rec = new CatPouSeccio();
-                rec.Id_psec = reader2.GetString(reader2.GetOrdinal("ID_PSEC"));
+                rec.Id_psec = reader.GetString(reader.GetOrdinal("ID_PSEC"));
                 nodes.Add(rec);
             }
 
             JavaScriptSerializer jscript = new JavaScriptSerializer();
             response = jscript.Serialize(nodes);
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
@@ -367,21 +367,21 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select * from cat_pou_tapa_material");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             CatPouTapaMaterial rec;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 rec = new CatPouTapaMaterial();
-                rec.Id_mat = reader2.GetString(reader2.GetOrdinal("ID_TMAT"));
+                rec.Id_mat = reader.GetString(reader.GetOrdinal("ID_TMAT"));
                 nodes.Add(rec);
             }
 
             JavaScriptSerializer jscript = new JavaScriptSerializer();
             response = jscript.Serialize(nodes);
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
@@ -400,21 +400,21 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select * from cat_pou_tapa_seccio");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             CatPouTapaSeccio rec;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 rec = new CatPouTapaSeccio();
-                rec.Id_tsec = reader2.GetString(reader2.GetOrdinal("ID_TSEC"));
+                rec.Id_tsec = reader.GetString(reader.GetOrdinal("ID_TSEC"));
                 nodes.Add(rec);
             }
 
             JavaScriptSerializer jscript = new JavaScriptSerializer();
             response = jscript.Serialize(nodes);
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
@@ -433,21 +433,21 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select * from cat_pou_tapa_situacio");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             CatPouTapaSituacio rec;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 rec = new CatPouTapaSituacio();
-                rec.Id_tsit = reader2.GetString(reader2.GetOrdinal("ID_TSIT"));
+                rec.Id_tsit = reader.GetString(reader.GetOrdinal("ID_TSIT"));
                 nodes.Add(rec);
             }
 
             JavaScriptSerializer jscript = new JavaScriptSerializer();
             response = jscript.Serialize(nodes);
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
@@ -466,21 +466,21 @@ namespace NETSanea
             OracleCommand comOracle = new OracleCommand("select * from cat_pou_tapa_tipus");
             comOracle.Connection = OraConn;
 
-            OracleDataReader reader2 = comOracle.ExecuteReader();
+            OracleDataReader reader = comOracle.ExecuteReader();
 
             CatPouTapaTipus rec;
 
-            while (reader2.Read())
+            while (reader.Read())
             {
                 rec = new CatPouTapaTipus();
-                rec.Id_ttip = reader2.GetString(reader2.GetOrdinal("ID_TTIP"));
+                rec.Id_ttip = reader.GetString(reader.GetOrdinal("ID_TTIP"));
                 nodes.Add(rec);
             }
 
             JavaScriptSerializer jscript = new JavaScriptSerializer();
             response = jscript.Serialize(nodes);
 
-            reader2.Close();
+            reader.Close();
             OraConn.Close();
 
             return response;
