@@ -160,18 +160,15 @@ namespace NETSanea
         {
             Boolean response;
 
-            Node node = new Node();
             JavaScriptSerializer jscript = new JavaScriptSerializer();
 
-            node = jscript.Deserialize<Node>(node_json);
+            Node node = jscript.Deserialize<Node>(node_json);
 
             string cs = ConfigurationManager.ConnectionStrings["Sanejament"].ConnectionString;
             FbConnection conn = new FbConnection(cs);
             conn.Open();
 
             FbCommand com = new FbCommand(node.UpdateSQL(),conn);
-
-            com.Connection = conn;
 
             try
             {
